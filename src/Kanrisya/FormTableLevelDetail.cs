@@ -304,6 +304,7 @@ namespace Fenroza.com.Zebra6.Kanrisya
                 cb5r.Checked = Convert.ToBoolean(dataReader["level_5_r"]);
                 cb5w.Checked = Convert.ToBoolean(dataReader["level_5_w"]);
             }
+            dataReader.Close();
 
         }
         private void SetData()

@@ -118,6 +118,7 @@ namespace Fenroza.com.Zebra6.Kanrisya
 
                     writer.WriteLine(rec.Substring(1));
                 }
+                reader.Close();
             }
         }
 

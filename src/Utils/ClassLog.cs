@@ -112,6 +112,7 @@ namespace Fenroza.com.Zebra6.Utils
 
                     sw.WriteLine(sb);
                 }
+                dr.Close();
             }
        
         }

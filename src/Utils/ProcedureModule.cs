@@ -389,6 +389,7 @@ namespace Fenroza.com.Zebra6.Utils
                 }
                 result.Add(val);
             }
+            dr.Close();
 
             return result;
         }
@@ -545,6 +546,7 @@ namespace Fenroza.com.Zebra6.Utils
                 // Hashtable.Add throws if two fields of the table share the same name_e.
                 fields.Add(dr["name_e"].ToString(), dr["data_type"].ToString());
             }
+            dr.Close();
             return fields;
         }
 
@@ -662,6 +664,15 @@ namespace Fenroza.com.Zebra6.Utils
         public int No { get { return FNo; } set { FNo = value; } }
         public String NameE { get { return FNameE; } set { FNameE = value; } }
         public String NameJ { get { return FNameJ; } set { FNameJ = value; } }
+    }
+
+    /// <summary>
+    /// 表番号を持った項目のクラスです。
+    /// </summary>
+    public class TblFldNameNo
+    {
+        private int FTableNo = -1;
+        public int TableNo { get { return FTableNo; } set { FTableNo = value; } }
     }
     #region class ListViewItemComparer
 

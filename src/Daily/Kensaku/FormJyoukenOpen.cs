@@ -54,6 +54,7 @@ namespace Fenroza.com.Zebra6.Daily.Kensaku
 
                 listView1.Items.Add(item);
             }
+            reader.Close();
         }
 
         private void FormJyoukenOpen_Load(object sender, EventArgs e)

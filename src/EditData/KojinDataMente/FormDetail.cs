@@ -547,7 +547,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
                 {
                     cmd.Parameters.Add(new NpgsqlParameter(((DateTimePicker)Controls[i]).Tag.ToString(), DbType.Date));
                     cmd.Parameters[((DateTimePicker)Controls[i]).Tag.ToString()].Value =
-                        ((DateTimePicker)Controls[i]).Value.ToString();//yyyy/MM/dd形式になるみたく。
+                        ((DateTimePicker)Controls[i]).Value;
                 }
                 else if (Controls[i] is zPanelYesNo)
                 {

@@ -955,7 +955,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
             // 
             // ZTBKeizokuMM
             // 
-            this.ZTBKeizokuMM.DBType = System.Data.DbType.String;
+            this.ZTBKeizokuMM.DBType = System.Data.DbType.Int32;
             this.ZTBKeizokuMM.Location = new System.Drawing.Point(654, 257);
             this.ZTBKeizokuMM.Name = "ZTBKeizokuMM";
             this.ZTBKeizokuMM.Size = new System.Drawing.Size(38, 23);
@@ -964,7 +964,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
             // 
             // ZTBKeizokuYY
             // 
-            this.ZTBKeizokuYY.DBType = System.Data.DbType.String;
+            this.ZTBKeizokuYY.DBType = System.Data.DbType.Int32;
             this.ZTBKeizokuYY.Location = new System.Drawing.Point(489, 257);
             this.ZTBKeizokuYY.Name = "ZTBKeizokuYY";
             this.ZTBKeizokuYY.Size = new System.Drawing.Size(38, 23);
@@ -973,7 +973,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
             // 
             // ZTBAgeMM
             // 
-            this.ZTBAgeMM.DBType = System.Data.DbType.String;
+            this.ZTBAgeMM.DBType = System.Data.DbType.Int32;
             this.ZTBAgeMM.Location = new System.Drawing.Point(654, 214);
             this.ZTBAgeMM.Name = "ZTBAgeMM";
             this.ZTBAgeMM.Size = new System.Drawing.Size(38, 23);
@@ -982,7 +982,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
             // 
             // ZTBAgeYY
             // 
-            this.ZTBAgeYY.DBType = System.Data.DbType.String;
+            this.ZTBAgeYY.DBType = System.Data.DbType.Int32;
             this.ZTBAgeYY.Location = new System.Drawing.Point(489, 214);
             this.ZTBAgeYY.Name = "ZTBAgeYY";
             this.ZTBAgeYY.Size = new System.Drawing.Size(38, 23);

@@ -28,7 +28,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
     //
 
     // 個人リスト
-    private ArrayList FKojinList;
+    private ArrayList FKojinList = new ArrayList();
 
     // 個人リストのカレントポジション
     private int FCurrPos;
@@ -637,7 +637,8 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
         textBoxCurrPos.Text = "0";
 
       // This null check comes after FKojinList.Count has already been read above, so FKojinList
-      // must be created before GetData is first called; Load does this before GetKojinList.
+      // must be created before GetData is first called. It is created with the form, because under
+      // Mono adding the first tab page in Load already raises SelectedIndexChanged.
       if (FKojinList == null)
         return;
       if (FKojinList.Count == 0)

@@ -53,7 +53,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinList
             strSQL += " join info_table on (klist_items.table_no = info_table.table_no)";
             strSQL += " where user_id = :user_id";
             NpgsqlCommand cmd = new NpgsqlCommand(strSQL, FormMain.GlobalCon);
-            cmd.Parameters.Add(new NpgsqlParameter("user_id", NpgsqlTypes.NpgsqlDbType.Bigint));
+            cmd.Parameters.Add(new NpgsqlParameter("user_id", NpgsqlTypes.NpgsqlDbType.Text));
             cmd.Parameters["user_id"].Value = Program.User_id;
             using (NpgsqlDataReader rdr = cmd.ExecuteReader())
             {
@@ -157,7 +157,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinList
             strSQL += " join info_field on (klist_items.table_no = info_field.table_no and klist_items.field_no = info_field.field_no)";
             strSQL += " where user_id = :user_id order by klist_items.pos ";
             NpgsqlCommand cmd = new NpgsqlCommand(strSQL, FormMain.GlobalCon);
-            cmd.Parameters.Add(new NpgsqlParameter("user_id", NpgsqlTypes.NpgsqlDbType.Bigint));
+            cmd.Parameters.Add(new NpgsqlParameter("user_id", NpgsqlTypes.NpgsqlDbType.Text));
             cmd.Parameters["user_id"].Value = Program.User_id;
             using (NpgsqlDataReader rdr = cmd.ExecuteReader())
             {
@@ -194,7 +194,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinList
                             // meisyou_master side by side.
                             string aliase = "mm_" + rdr["table_no"].ToString() + "_" + rdr["field_no"].ToString();
                             lstFields.Add(aliase + ".item_name as " + rdr["tname_j"].ToString() + "．" + rdr["fname_j"].ToString());
-                            listTables.Add("left outer join " + rdr["sansyou_table"].ToString() + " as " + aliase + " on (" + rdr["tname_e"].ToString() + "_." + rdr["fname_e"].ToString() + " = " + aliase + ".item_no and " + aliase + ".table_no = " + rdr["table_no"].ToString() + " and " + aliase + ".field_no = " + rdr["field_no"].ToString() + ")");
+                            listTables.Add("left outer join " + rdr["sansyou_table"].ToString() + " as " + aliase + " on (" + rdr["tname_e"].ToString() + (rdr["tname_e"].ToString() == "kmaster" ? "." : "_.") + rdr["fname_e"].ToString() + " = " + aliase + ".item_no and " + aliase + ".table_no = " + rdr["table_no"].ToString() + " and " + aliase + ".field_no = " + rdr["field_no"].ToString() + ")");
                         }
                         else
                         {
@@ -233,7 +233,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinList
             //Show出来る項目が一件も無いか、件数は０になる 
             string strSQL = "select count(*) from klist_items where user_id = :user_id";
             NpgsqlCommand cmd = new NpgsqlCommand(strSQL, FormMain.GlobalCon);
-            cmd.Parameters.Add(new NpgsqlParameter("user_id", NpgsqlTypes.NpgsqlDbType.Bigint));
+            cmd.Parameters.Add(new NpgsqlParameter("user_id", NpgsqlTypes.NpgsqlDbType.Text));
             cmd.Parameters["user_id"].Value = Program.User_id;
             return Convert.ToInt32(cmd.ExecuteScalar());
 
@@ -268,7 +268,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinList
             NpgsqlDataAdapter da = new NpgsqlDataAdapter(strSQL, FormMain.GlobalCon);
             if(radioButtonSelect.Checked)
             {
-                da.SelectCommand.Parameters.Add(new NpgsqlParameter("user_id", NpgsqlTypes.NpgsqlDbType.Bigint));
+                da.SelectCommand.Parameters.Add(new NpgsqlParameter("user_id", NpgsqlTypes.NpgsqlDbType.Text));
                 da.SelectCommand.Parameters["user_id"].Value = Program.User_id;
             }
             da.Fill(ds);

@@ -55,6 +55,7 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                 item.Tag = Convert.ToInt32(rd["print_design_no"]);
                 listView1.Items.Add(item);
             }
+            rd.Close();
 
             foreach (ColumnHeader header in listView1.Columns)
             {
@@ -98,6 +99,7 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                 DataWidth = Convert.ToInt32(rd["data_width"]);
                 DataHeight = Convert.ToInt32(rd["data_height"]);
             }
+            rd.Close();
 
             // Cleared before refilling so that switching layouts does not pile rows and sort keys
             // from the previous layout on top of the new ones.
@@ -171,6 +173,7 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                     FOrderField.Add(order);
                 }
             }
+            rd.Close();
 
             //FOrderFieldの順番を入れ替える
             SortSortList();
@@ -528,6 +531,7 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
             {
                 AL.Add(rd["kojin_cd"].ToString());
             }
+            rd.Close();
 
             return AL;
         }
