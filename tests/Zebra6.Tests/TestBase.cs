@@ -124,7 +124,20 @@ namespace Zebra6.Tests
             }
             if (FAnswers.Count > 0)
             {
-                FAnswers.Dequeue()(f);
+                // タイマーの外 (画面のメッセージループ) で応答する。応答中に開く画面にもタイマーが働くように
+                Action<Form> answer = FAnswers.Dequeue();
+                f.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        answer(f);
+                    }
+                    catch (Exception ex)
+                    {
+                        Unexpected.Add(ex.ToString());
+                        f.Close();
+                    }
+                }));
             }
             else
             {
