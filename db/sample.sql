@@ -191,16 +191,16 @@ insert into klist_items (user_id, pos, table_no, field_no) values
   ('user3', 2, 1, 2),
   ('user3', 3, 1, 3);
 
--- 名簿: A4 縦、データ枠 350 x 200 (1 ページ 2 列 4 段)、姓カナ順
+-- 名簿: レター縦 (Mono の用紙一覧で種類の分かる用紙)、データ枠 350 x 200 (1 ページ 2 列 4 段)、姓カナ順
 delete from print_meisai;
 delete from print_design;
 insert into print_design (print_design_no, print_design_name, user_id, paper_kind, margin_top, margin_bottom, margin_left, margin_right, landscape, header_height, footer_height, data_width, data_height) values
-  (1, '社員名簿', 'admin', 'A4', 50, 50, 50, 50, false, 100, 50, 350, 200),
-  (2, '給与一覧', 'user3', 'A4', 50, 50, 50, 50, false, 0, 0, 700, 100);
+  (1, '社員名簿', 'admin', 'Letter', 50, 50, 50, 50, false, 100, 50, 350, 200),
+  (2, '給与一覧', 'user3', 'Letter', 50, 50, 50, 50, false, 0, 0, 700, 100);
 
 insert into print_meisai (print_design_no, data_row_no, data_type, table_no, field_no, data_string, data_rect_x, data_rect_y, data_rect_width, data_rect_height, data_font_name, data_font_size, data_color, data_line_width, data_line_type, data_point_x1, data_point_y1, data_point_x2, data_point_y2, rireki, draw_area, orderby, resizable) values
   (1, 1, 'Label', 0, 0, '社員名簿', 10, 10, 400, 60, 'ＭＳ ゴシック', 20, 'Black', 1, 'Solid', 0, 0, 0, 0, '', 'header', 0, false),
-  (1, 2, 'Line', 0, 0, '', 0, 0, 0, 0, '', 0, 'Black', 2, 'Solid', 0, 90, 727, 90, '', 'header', 0, false),
+  (1, 2, 'Line', 0, 0, '', 0, 0, 0, 0, '', 0, 'Black', 2, 'Solid', 0, 90, 750, 90, '', 'header', 0, false),
   (1, 3, 'Data', 1, 1, '個人.個人コード', 10, 10, 150, 30, 'ＭＳ ゴシック', 10, 'Black', 1, 'Solid', 0, 0, 0, 0, '', 'data', 0, false),
   (1, 4, 'Data', 1, 2, '個人.姓', 10, 50, 150, 30, 'ＭＳ ゴシック', 12, 'Black', 1, 'Solid', 0, 0, 0, 0, '', 'data', 0, false),
   (1, 5, 'Data', 1, 4, '個人.姓カナ', 170, 10, 150, 30, 'ＭＳ ゴシック', 10, 'Black', 1, 'Solid', 0, 0, 0, 0, '', 'data', 1, false),

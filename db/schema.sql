@@ -182,7 +182,7 @@ create table if not exists print_design (
   print_design_no   integer primary key,
   print_design_name text not null default '',
   user_id           text not null,
-  paper_kind        text not null default 'A4',
+  paper_kind        text not null default 'Letter',
   margin_top        integer not null default 100,
   margin_bottom     integer not null default 100,
   margin_left       integer not null default 100,

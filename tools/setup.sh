@@ -1,6 +1,7 @@
 #!/bin/bash
 # Zebra6 を動かす環境を整えます (足りないものだけ)。
-#   - Debian のパッケージ: mono-complete, xvfb, cups, printer-driver-cups-pdf, postgresql, fonts-noto-cjk
+#   - Debian のパッケージ: mono-complete, xvfb, cups, printer-driver-cups-pdf, postgresql, fonts-noto-cjk, locales
+#   - ロケール ja_JP.UTF-8 (日本語の日付と、UTF-8 で書く Encoding.Default のため)
 #   - PostgreSQL: 127.0.0.1:5432、利用者 postgres (trust)、データベース zebra6 (無ければ db/ を読み込む)
 #   - CUPS: cups-pdf の印刷キュー PDF を既定のプリンタに (印刷したページは PDF ファイルになる)
 set -e
@@ -10,12 +11,17 @@ SUDO=""
 [ "$(id -u)" = 0 ] || SUDO=sudo
 
 need=""
-for p in mono-complete xvfb cups printer-driver-cups-pdf postgresql fonts-noto-cjk; do
+for p in mono-complete xvfb cups printer-driver-cups-pdf postgresql fonts-noto-cjk locales; do
   dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
   $SUDO apt-get update -q
   DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -q $need
+fi
+
+if ! locale -a | grep -qi '^ja_JP.utf8$'; then
+  $SUDO sed -i 's/^# *ja_JP.UTF-8 UTF-8/ja_JP.UTF-8 UTF-8/' /etc/locale.gen
+  $SUDO locale-gen >/dev/null
 fi
 
 # PostgreSQL: 動いていなければ使い捨てのクラスタを作って 127.0.0.1 で起動する

@@ -567,11 +567,12 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                 try
                 {
                     GetDesignData((int)listView1.SelectedItems[0].Tag);
-                    // Drawn once at once while the wait cursor shows. Refresh then repaints
-                    // through pictureBox1_Paint, which draws both the layout and the data.
+                    // Drawn once at once while the wait cursor shows. Refreshing the picture box
+                    // then repaints through pictureBox1_Paint, which draws both the layout and the
+                    // data (under Mono the form's Refresh does not repaint it).
                     DrawLayout(pictureBox1.CreateGraphics());
                     CheckReadable();
-                    Refresh();
+                    pictureBox1.Refresh();
                 }
                 finally
                 {

@@ -80,6 +80,26 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
 
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
+            // ページはいったん 1/100 インチを 2 ドットとするビットマップに描いてから用紙に写す
+            // (Mono の印刷では、枠を指定した文字が枠から下にずれて切れるため)
+            using (Bitmap page = new Bitmap(e.PageBounds.Width * 2, e.PageBounds.Height * 2))
+            {
+                page.SetResolution(100, 100);
+                using (Graphics graphics = Graphics.FromImage(page))
+                {
+                    graphics.Clear(Color.White);
+                    graphics.ScaleTransform(2, 2);
+                    DrawPage(graphics, e);
+                }
+                e.Graphics.DrawImage(page, e.PageBounds);
+            }
+        }
+
+        /// <summary>
+        /// 1 ページを描き、続きのページがあるかどうかを e.HasMorePages に設定します。
+        /// </summary>
+        private void DrawPage(Graphics graphics, PrintPageEventArgs e)
+        {
             Rectangle margin = e.MarginBounds;
 
             // データ枠の数 (横 × 縦)。どちらも最低 1
@@ -92,15 +112,15 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
             {
                 if (row.Draw_area == "header")
                 {
-                    DrawRow(e.Graphics, row, new PointF(margin.Left, margin.Top), first);
+                    DrawRow(graphics, row, new PointF(margin.Left, margin.Top), first);
                 }
                 else if (row.Draw_area == "footer")
                 {
-                    DrawRow(e.Graphics, row, new PointF(margin.Left, margin.Bottom - FFooterHeight), first);
+                    DrawRow(graphics, row, new PointF(margin.Left, margin.Bottom - FFooterHeight), first);
                 }
                 else if (row.Draw_area != "data")
                 {
-                    DrawRow(e.Graphics, row, new PointF(0, 0), first);
+                    DrawRow(graphics, row, new PointF(0, 0), first);
                 }
             }
 
@@ -120,7 +140,7 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                     {
                         if (row.Draw_area == "data")
                         {
-                            DrawRow(e.Graphics, row, origin, FKojinList[pos].ToString());
+                            DrawRow(graphics, row, origin, FKojinList[pos].ToString());
                         }
                     }
                     count++;
@@ -186,6 +206,8 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
 
         private void buttonPrint_Click(object sender, EventArgs e)
         {
+            // プレビューが差し替えた PrintController を、プリンタに出すものに戻す
+            printDocument1.PrintController = new StandardPrintController();
             printDocument1.Print();
         }
 
