@@ -1,6 +1,6 @@
 #!/bin/bash
 # Zebra6 を動かす環境を整えます (足りないものだけ)。
-#   - Debian のパッケージ: mono-complete, xvfb, cups, printer-driver-cups-pdf, postgresql, fonts-noto-cjk, locales
+#   - Debian のパッケージ: mono-complete, xvfb, xauth, cups, printer-driver-cups-pdf, postgresql, fonts-noto-cjk, locales
 #   - ロケール ja_JP.UTF-8 (日本語の日付と、UTF-8 で書く Encoding.Default のため)
 #   - PostgreSQL: 127.0.0.1:5432、利用者 postgres (trust)、データベース zebra6 (無ければ db/ を読み込む)
 #   - CUPS: cups-pdf の印刷キュー PDF を既定のプリンタに (印刷したページは PDF ファイルになる)
@@ -11,7 +11,7 @@ SUDO=""
 [ "$(id -u)" = 0 ] || SUDO=sudo
 
 need=""
-for p in mono-complete xvfb cups printer-driver-cups-pdf postgresql fonts-noto-cjk locales; do
+for p in mono-complete xvfb xauth cups printer-driver-cups-pdf postgresql fonts-noto-cjk locales; do
   dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
@@ -24,10 +24,15 @@ if ! locale -a | grep -qi '^ja_JP.utf8$'; then
   $SUDO locale-gen >/dev/null
 fi
 
-# PostgreSQL: 動いていなければ使い捨てのクラスタを作って 127.0.0.1 で起動する
+# PostgreSQL: postgres でパスワードなしに接続できなければ、使い捨てのクラスタを作って 127.0.0.1 で起動する
 PGBIN=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
 PGDATA=${ZEBRA6_PGDATA:-/tmp/zebra6-pg}
-if ! "$PGBIN/pg_isready" -q -h 127.0.0.1 -p 5432; then
+PSQL="psql -X -q -w -h 127.0.0.1 -U postgres"
+if ! $PSQL -d postgres -c "select 1" >/dev/null 2>&1; then
+  # パッケージが起動した Debian のクラスタが 5432 を使っていれば止める
+  pg_lsclusters -h 2>/dev/null | awk '$4 == "online" { print $1, $2 }' | while read -r ver name; do
+    $SUDO pg_ctlcluster "$ver" "$name" stop || true
+  done
   as_pg() { if [ "$(id -u)" = 0 ]; then su postgres -s /bin/sh -c "$*"; else sh -c "$*"; fi; }
   rm -rf "$PGDATA"
   mkdir -p "$PGDATA"
@@ -35,7 +40,6 @@ if ! "$PGBIN/pg_isready" -q -h 127.0.0.1 -p 5432; then
   as_pg "'$PGBIN/initdb' -D '$PGDATA' -U postgres -A trust -E UTF8 --locale=C.UTF-8" >/dev/null
   as_pg "'$PGBIN/pg_ctl' -D '$PGDATA' -o \"-c listen_addresses=127.0.0.1 -p 5432 -k /tmp\" -l '$PGDATA/log' -w start" >/dev/null
 fi
-PSQL="psql -X -q -h 127.0.0.1 -U postgres"
 if [ -z "$($PSQL -d postgres -tAc "select 1 from pg_database where datname = 'zebra6'")" ]; then
   $PSQL -d postgres -c "create database zebra6"
   $PSQL -d zebra6 -v ON_ERROR_STOP=1 -f db/schema.sql -f db/sample.sql >/dev/null
