@@ -1,6 +1,7 @@
 #!/bin/bash
 # Zebra6 を動かす環境を整えます (足りないものだけ)。
-#   - Debian のパッケージ: mono-complete, xvfb, xauth, cups, printer-driver-cups-pdf, postgresql, fonts-noto-cjk, locales
+#   - Debian のパッケージ: mono-complete, xvfb, xauth, cups, printer-driver-cups-pdf, postgresql,
+#     fonts-noto-cjk, fonts-ipafont-gothic, locales
 #   - ロケール ja_JP.UTF-8 (日本語の日付と、UTF-8 で書く Encoding.Default のため)
 #   - PostgreSQL: 127.0.0.1:5432、利用者 postgres (trust)、データベース zebra6 (無ければ db/ を読み込む)
 #   - CUPS: cups-pdf の印刷キュー PDF を既定のプリンタに (印刷したページは PDF ファイルになる)
@@ -11,7 +12,7 @@ SUDO=""
 [ "$(id -u)" = 0 ] || SUDO=sudo
 
 need=""
-for p in mono-complete xvfb xauth cups printer-driver-cups-pdf postgresql fonts-noto-cjk locales; do
+for p in mono-complete xvfb xauth cups printer-driver-cups-pdf postgresql fonts-noto-cjk fonts-ipafont-gothic locales; do
   dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then

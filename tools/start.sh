@@ -6,5 +6,5 @@ set -e
 cd "$(dirname "$0")/.."
 tools/setup.sh
 dotnet build src/Zebra6.csproj -c Release -nologo -v q
-export LANG=ja_JP.UTF-8
+export LANG=ja_JP.UTF-8 FONTCONFIG_FILE="$PWD/tools/fonts.conf"
 exec mono src/bin/Release/net48/Zebra6.exe "${1:-admin}"

@@ -3,5 +3,5 @@
 set -e
 cd "$(dirname "$0")/.."
 tools/setup.sh
-export LANG=ja_JP.UTF-8
+export LANG=ja_JP.UTF-8 FONTCONFIG_FILE="$PWD/tools/fonts.conf"
 xvfb-run -a dotnet test tests/Zebra6.Tests

@@ -40,19 +40,19 @@ namespace Fenroza.com.Zebra6.UserControls
             //
             // radioButtonYes
             //
-            this.radioButtonYes.AutoSize = true;
             this.radioButtonYes.Location = new System.Drawing.Point(3, 5);
             this.radioButtonYes.Name = "radioButtonYes";
+            this.radioButtonYes.Size = new System.Drawing.Size(70, 20);
             this.radioButtonYes.TabIndex = 0;
             this.radioButtonYes.Text = "はい";
             this.radioButtonYes.UseVisualStyleBackColor = true;
             //
             // radioButtonNo
             //
-            this.radioButtonNo.AutoSize = true;
             this.radioButtonNo.Checked = true;
             this.radioButtonNo.Location = new System.Drawing.Point(83, 5);
             this.radioButtonNo.Name = "radioButtonNo";
+            this.radioButtonNo.Size = new System.Drawing.Size(80, 20);
             this.radioButtonNo.TabIndex = 1;
             this.radioButtonNo.TabStop = true;
             this.radioButtonNo.Text = "いいえ";
