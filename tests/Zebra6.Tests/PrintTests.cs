@@ -23,7 +23,7 @@ namespace Zebra6.Tests
             return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        private static FormFreePrint Choose(string layout)
+        private FormFreePrint Choose(string layout)
         {
             FormFreePrint f = Show(new FormFreePrint());
             Find<ListView>(f, "listView1").Items.Cast<ListViewItem>().Single(i => i.Text == layout).Selected = true;

@@ -21,7 +21,7 @@ namespace Zebra6.Tests
     {
         private readonly Queue<Action<Form>> FAnswers = new Queue<Action<Form>>();
         private readonly HashSet<Form> FSeen = new HashSet<Form>();
-        private readonly Timer FWatch = new Timer();
+        private Timer FWatch;
 
         /// <summary>開いたメッセージボックスの文</summary>
         protected readonly List<string> Messages = new List<string>();
@@ -34,14 +34,25 @@ namespace Zebra6.Tests
             Connect();
             LoadDb();
             Assert.True(Program.Login(user_id));
-            FWatch.Interval = 50;
-            FWatch.Tick += Watch;
-            FWatch.Start();
+        }
+
+        /// <summary>
+        /// 応答のタイマーを、テストを流しているスレッドで動かします
+        /// (Mono のタイマーは作ったスレッドのメッセージループでしか鳴らないため)。
+        /// </summary>
+        private void StartWatch()
+        {
+            if (FWatch == null)
+            {
+                FWatch = new Timer { Interval = 50 };
+                FWatch.Tick += Watch;
+                FWatch.Start();
+            }
         }
 
         public virtual void Dispose()
         {
-            FWatch.Stop();
+            FWatch?.Stop();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 f.Dispose();
@@ -104,6 +115,7 @@ namespace Zebra6.Tests
         /// <summary>次に開くモーダルな画面に、開いた順に応答します。</summary>
         protected void Answer(params Action<Form>[] answers)
         {
+            StartWatch();
             foreach (Action<Form> a in answers)
             {
                 FAnswers.Enqueue(a);
@@ -175,8 +187,9 @@ namespace Zebra6.Tests
         }
 
         /// <summary>画面を表示して Load を済ませます。</summary>
-        protected static T Show<T>(T form) where T : Form
+        protected T Show<T>(T form) where T : Form
         {
+            StartWatch();
             form.Show();
             Application.DoEvents();
             return form;
@@ -187,8 +200,9 @@ namespace Zebra6.Tests
             return (T)parent.Controls.Find(name, true).Single();
         }
 
-        protected static void Click(Control parent, string name)
+        protected void Click(Control parent, string name)
         {
+            StartWatch();
             Find<Button>(parent, name).PerformClick();
             Application.DoEvents();
         }

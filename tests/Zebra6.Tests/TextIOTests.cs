@@ -38,14 +38,14 @@ namespace Zebra6.Tests
             return path;
         }
 
-        private static FormTextIO Open(int table)
+        private FormTextIO Open(int table)
         {
             FormTextIO form = Show(new FormTextIO());
             Find<zComboBoxTable>(form, "zComboBoxTable1").No = table;
             return form;
         }
 
-        private static void Read(FormTextIO form, string path)
+        private void Read(FormTextIO form, string path)
         {
             Find<TextBox>(form, "textBoxReadFile").Text = path;
             Click(form, "buttonStartRead");
