@@ -65,10 +65,7 @@ namespace Zebra6.Tests
         {
             if (FormMain.GlobalCon == null || FormMain.GlobalCon.State != System.Data.ConnectionState.Open)
             {
-                // ZEBRA6_TEST_DB があればそのデータベースで (同じマシンで別々に流すため)
-                NpgsqlConnectionStringBuilder csb = new NpgsqlConnectionStringBuilder(Settings.Default.ConnectionString);
-                csb.Database = Environment.GetEnvironmentVariable("ZEBRA6_TEST_DB") ?? csb.Database;
-                FormMain.GlobalCon = new NpgsqlConnection(csb.ConnectionString);
+                FormMain.GlobalCon = new NpgsqlConnection(Settings.Default.ConnectionString);
                 FormMain.GlobalCon.Open();
             }
         }
