@@ -134,11 +134,25 @@ namespace Zebra6.Tests
             Assert.True(LargeObjectExists(Scalar("select image_face from kmaster where kojin_cd = '2001'")));
             Assert.Equal(new Size(30, 40), Find<PictureBox>(f, "pictureBoxFace").Image.Size);
             Assert.Equal(1, Count("select count(*) from user_log where koui = 'KMaster : add at 2001'"));
+
+            // キャンセルすると、入力した値は捨てられ、登録されている人が表示しなおされる
+            Answer(d =>
+            {
+                Find<TextBox>(d, "textBoxKojinCd").Text = "4000";
+                Click(d, "buttonOk");
+            });
+            Click(f, "buttonAdd");
+            Find<zTextBox>(f, "ZTBSei").Text = "佐々木";
+            Click(f, "buttonKMasterCancel");
+            Assert.Equal("2001", Code(f));
+            Assert.Equal("伊藤", Find<zTextBox>(f, "ZTBSei").Text);
         }
 
         [Fact]
         public void ChangeAPersonThenReplaceAndDeleteThePhoto()
         {
+            Scalar("update kmaster set image_face = lo_from_bytea(0, :p0) where kojin_cd = '1002'", File.ReadAllBytes(SaveImage(10, 10)));
+            object other = Scalar("select image_face from kmaster where kojin_cd = '1002'");
             FormKojinDataMente f = Open();
             Click(f, "buttonChange");
             Find<zTextBox>(f, "ZTBMei").Text = "次郎";
@@ -160,9 +174,18 @@ namespace Zebra6.Tests
             Find<CheckBox>(f, "CBFaceDelete").Checked = true;
             Click(f, "buttonKMasterOK");
             Assert.Equal(0L, Count("select image_face::bigint from kmaster where kojin_cd = '1001'"));
-            Assert.Equal(0L, Count("select count(*) from pg_largeobject_metadata"));
+            Assert.Equal(1L, Count("select count(*) from pg_largeobject_metadata"));
             Assert.Null(Find<PictureBox>(f, "pictureBoxFace").Image);
             Assert.Equal("次郎", Scalar("select mei from kmaster where kojin_cd = '1001'"));
+
+            // 削除のチェックは次の修正に残らない: 別の人の写真はそのまま
+            Click(f, "buttonNext");
+            Click(f, "buttonChange");
+            Find<zTextBox>(f, "ZTBRSei").Text = "SATOU";
+            Click(f, "buttonKMasterOK");
+            Assert.Equal("SATOU", Scalar("select rsei from kmaster where kojin_cd = '1002'"));
+            Assert.Equal(other, Scalar("select image_face from kmaster where kojin_cd = '1002'"));
+            Assert.True(LargeObjectExists(other));
         }
 
         [Fact]
@@ -180,7 +203,7 @@ namespace Zebra6.Tests
             Assert.Equal(0L, Count("select count(*) from pg_largeobject_metadata"));
             Assert.Equal(3L, Count("select count(*) from kmaster"));
             Assert.Equal("/ 3", Find<Label>(f, "labelTotal").Text);
-            Assert.Equal(1, Count("select count(*) from user_log where koui like 'KMaster : Delete at %'"));
+            Assert.Equal("KMaster : Delete at 1001", Scalar("select string_agg(koui, ',') from user_log where koui like 'KMaster : Delete%'"));
         }
 
         [Fact]

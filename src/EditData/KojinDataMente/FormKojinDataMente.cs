@@ -994,6 +994,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
     private void buttonAdd_Click(object sender, EventArgs e)
     {
       textBoxFace.Text = "";
+      CBFaceDelete.Checked = false;
 
       CurrMode("add");
 
@@ -1166,6 +1167,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
     private void buttonKMasterCancel_Click(object sender, EventArgs e)
     {
       CurrMode("browse");
+      GetData();
     }
 
     //// コントロールのOKボタン
@@ -1216,6 +1218,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
     private void buttonChange_Click(object sender, EventArgs e)
     {
       textBoxFace.Text = "";
+      CBFaceDelete.Checked = false;
 
       // 個人リストの場合
       if (tabControl1.SelectedTab == TPKMaster)
@@ -1323,16 +1326,13 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
             == DialogResult.OK)
         {
 
-          // The list and screen are reloaded before the log is written, so if the current position
-          // moves to another person, the log records that person's kojin_cd rather than the
-          // deleted one.
           ClassKojinData.DoDeleteAll(textBoxKojinCd.Text);
-
-          GetKojinList();
-          GetData();
 
           ClassLog.Write(FormMain.GlobalCon, Program.User_id, Dns.GetHostName(),
             "KMaster : Delete" + " at " + textBoxKojinCd.Text);
+
+          GetKojinList();
+          GetData();
 
         }
       }
