@@ -58,7 +58,7 @@ namespace Zebra6.Tests
         public void ListShowsChosenFieldsOfEveryoneOrTheSearchedSortedByCode(string scope, string codes)
         {
             // 1004 にも資格があると、データベースは 1003 より先に 1004 を返す
-            Scalar("insert into kshikaku (kojin_cd, eda, user_order, shikaku) values (:p0, 1, 1, :p1)", "1004", "TOEIC");
+            Scalar("insert into kshikaku (kojin_cd, eda, user_order, shikaku) values (:p0, 1, 1, :p1)", "1004", "TOEIC 公開テスト９００点");
             FormKojinList f = Show(new FormKojinList());
             DataGridView g = Grid(f);
 
@@ -69,6 +69,12 @@ namespace Zebra6.Tests
             Assert.Equal(Columns.Replace("．", "\r\n"), string.Join(",", g.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)));
             Assert.Equal("1002,佐藤,花子,秘書検定,大阪支店,女性", string.Join(",", Row(g, "1002").Cells.Cast<DataGridViewCell>().Select(c => c.Value)));
             Assert.True(g.Columns[2].Frozen);
+            // 見出しは2行が収まる高さ、列はいちばん長い値が収まる幅
+            Assert.True(g.ColumnHeadersHeight >= 2 * g.ColumnHeadersDefaultCellStyle.Font.Height, g.ColumnHeadersHeight.ToString());
+            foreach (DataGridViewColumn c in g.Columns)
+            {
+                Assert.True(c.Width >= g.Rows.Cast<DataGridViewRow>().Max(r => TextRenderer.MeasureText(r.Cells[c.Index].FormattedValue.ToString(), g.Font).Width), c.Name);
+            }
         }
 
         [Theory]

@@ -275,6 +275,11 @@ namespace Fenroza.com.Zebra6.EditData.KojinList
 
             dataGridView1.DataSource = ds.Tables[0];
             NewlineHeader();
+            // Mono では AutoSize の指定が結び付けた後に効かないので、見出しを2行の高さに、列を値の幅にする
+            // (Mono は見出しの文字を枠の 2 px を除いた高さに描く)
+            dataGridView1.ColumnHeadersHeight = TextRenderer.MeasureText("個\r\n個", dataGridView1.ColumnHeadersDefaultCellStyle.Font).Height
+                + dataGridView1.ColumnHeadersDefaultCellStyle.Padding.Vertical + 2;
+            dataGridView1.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 
             if(dataGridView1.Columns.Count > 2)
             {
