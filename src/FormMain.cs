@@ -33,6 +33,9 @@ namespace Fenroza.com.Zebra6
         public FormMain()
         {
             InitializeComponent();
+
+            // ファイル入出力はどの表も丸ごと読み書きする管理者 (権限レベル 1) の画面
+            buttonTextIO.Enabled = Program.User_level == 1;
         }
 
         private void buttonKojinDataMente_Click(object sender, EventArgs e)

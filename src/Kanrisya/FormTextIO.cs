@@ -165,6 +165,9 @@ namespace Fenroza.com.Zebra6.Kanrisya
                 {
                     try
                     {
+                        // 断られた行だけを取り消せるように、行ごとにセーブポイントを置く
+                        new NpgsqlCommand("savepoint line", FormMain.GlobalCon).ExecuteNonQuery();
+
                         // 最初の行は見出しとして列数を取得
                         if (lineNo == 0)
                         {
@@ -300,9 +303,11 @@ namespace Fenroza.com.Zebra6.Kanrisya
                         // lineNo advances only on success. If the header line fails, the next line
                         // is tried as the header.
                         lineNo++;
+                        new NpgsqlCommand("release savepoint line", FormMain.GlobalCon).ExecuteNonQuery();
                     }
                     catch
                     {
+                        new NpgsqlCommand("rollback to savepoint line", FormMain.GlobalCon).ExecuteNonQuery();
                         // In the error dialog, OK skips the line and continues; any other result
                         // stops reading. Rows inserted before that point remain in the block.
                         using (FormTextIOError formTextIOError = new FormTextIOError())

@@ -95,6 +95,8 @@ namespace Zebra6.Tests
         public void LayoutWithATableTheLevelMayNotReadIsRefused()
         {
             Program.Login("user3");
+            // 社員名簿の見出しと線 (表 0) は断る理由にならない
+            Assert.True(Get<bool>(Choose("社員名簿"), "CanPrint"));
             Answer(Ok, Ok);
             FormFreePrint f = Choose("給与一覧");
             Click(f, "buttonStart");

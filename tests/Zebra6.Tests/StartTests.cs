@@ -78,5 +78,15 @@ namespace Zebra6.Tests
 
             Assert.Equal(screen, opened);
         }
+
+        [Fact]
+        public void FileInputOutputIsOnlyForTheAdministrator()
+        {
+            Program.Login("user3");
+            FormMain main = Show(new FormMain());
+
+            Assert.False(Find<Button>(main, "buttonTextIO").Enabled);
+            Assert.True(Find<Button>(main, "buttonFreePrint").Enabled);
+        }
     }
 }

@@ -137,6 +137,20 @@ namespace Zebra6.Tests
             Assert.StartsWith(bad, Assert.Single(shown));
         }
 
+        [Fact]
+        public void LineTheDatabaseRefusesIsSkippedAndTheLinesAroundItAreKept()
+        {
+            FormTextIO form = Open(1);
+            Find<RadioButton>(form, "radioButtonAdd").Checked = true;
+            Answer(f => Click(f, "buttonOk"), Ok);
+
+            Read(form, TempPath("kojin_cd\tsei", "2001\t伊藤", "1001\t重複", "2002\t木村"));
+
+            Assert.Equal(new[] { "読み込みました" }, Messages);
+            Assert.Equal("1001:山田,2001:伊藤,2002:木村",
+                Scalar("select string_agg(kojin_cd || ':' || sei, ',' order by kojin_cd) from kmaster where kojin_cd in ('1001', '2001', '2002')"));
+        }
+
         [Theory]
         [InlineData("buttonStartWrite", -1, "new", "表を指定してください")]
         [InlineData("buttonStartWrite", 13, "  ", "書き出し先ファイル名を指定してください")]

@@ -369,7 +369,8 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
             CanPrint = true;
             foreach (zDataRow row in DataArray)
             {
-                if (!ClassKojinData.Readable(row.Table_no, Program.User_level))
+                // 見出しや線の行 (表 0) は表のデータを表示しないので調べない
+                if (row.Table_no != 0 && !ClassKojinData.Readable(row.Table_no, Program.User_level))
                 {
                     MessageBox.Show("閲覧が許可されていない表が含まれているので印刷できません。");
                     CanPrint = false;
