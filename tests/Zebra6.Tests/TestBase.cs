@@ -84,7 +84,8 @@ namespace Zebra6.Tests
         {
             get
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                // AppDomain を使わないので BaseDirectory はテストのホストのフォルダ。テストのアセンブリからたどる
+                string dir = Path.GetDirectoryName(typeof(TestBase).Assembly.Location);
                 while (!File.Exists(Path.Combine(dir, "db", "schema.sql")))
                 {
                     dir = Path.GetDirectoryName(dir.TrimEnd('/'));
