@@ -156,6 +156,24 @@ create table if not exists kmoney (
   primary key (kojin_cd, eda)
 );
 
+-- 使っていない表 (info_table の use が false)。個人の削除はこれらの表からも消す
+create table if not exists kyakusyoku (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kmenkyo (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kgakureki (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kkenshin (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kbangou (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kshinkoku (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kkouka (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kfree1 (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kfree2 (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kfree3 (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kfree4 (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kfree5 (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kfree6 (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kfree7 (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kfree8 (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+create table if not exists kcalc (kojin_cd text not null, eda integer not null, primary key (kojin_cd, eda));
+
 -- 検索結果と検索条件
 create table if not exists kensaku_kekka (
   user_id  text not null,

@@ -3,7 +3,7 @@
 #   - Debian のパッケージ: mono-complete, xvfb, xauth, cups, printer-driver-cups-pdf, postgresql,
 #     fonts-noto-cjk, fonts-ipafont-gothic, locales
 #   - ロケール ja_JP.UTF-8 (日本語の日付と、UTF-8 で書く Encoding.Default のため)
-#   - PostgreSQL: 127.0.0.1:5432、利用者 postgres (trust)、データベース zebra6 (無ければ db/ を読み込む)
+#   - PostgreSQL: 127.0.0.1:5432、利用者 postgres (trust)、データベース zebra6 (無ければ db/ を読み込み、あればスキーマだけ流す)
 #   - CUPS: cups-pdf の印刷キュー PDF を既定のプリンタに (印刷したページは PDF ファイルになる)
 set -e
 cd "$(dirname "$0")/.."
@@ -44,6 +44,9 @@ fi
 if [ -z "$($PSQL -d postgres -tAc "select 1 from pg_database where datname = 'zebra6'")" ]; then
   $PSQL -d postgres -c "create database zebra6"
   $PSQL -d zebra6 -v ON_ERROR_STOP=1 -f db/schema.sql -f db/sample.sql >/dev/null
+else
+  # スキーマは create table if not exists だけなので、前からあるデータベースにも流して足りない表を作る
+  PGOPTIONS="-c client_min_messages=warning" $PSQL -d zebra6 -v ON_ERROR_STOP=1 -f db/schema.sql >/dev/null
 fi
 
 # CUPS と PDF プリンタ (プリンタが無いと PrinterSettings.PaperSizes が例外を出す)

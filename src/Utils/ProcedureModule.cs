@@ -522,11 +522,12 @@ namespace Fenroza.com.Zebra6.Utils
             cmd.Parameters["table_no"].Value = table_no;
             cmd.Parameters["field_no"].Value = field_no;
             NpgsqlDataReader dr = cmd.ExecuteReader();
-            // Without a matching row the size stays 0 by 0. The reader is not closed here.
+            // Without a matching row the size stays 0 by 0.
             while (dr.Read()) {
                 imgSize.Width = ClassUtils.Int32Val(dr["width"]);
                 imgSize.Height = ClassUtils.Int32Val(dr["height"]);
             }
+            dr.Close();
             return imgSize;
         }
 
@@ -599,14 +600,13 @@ namespace Fenroza.com.Zebra6.Utils
         /// <param name="kojin_cd"></param>
         public static void DoDeleteAll(string kojin_cd)
         {
-            // The "begin", "rollback" and "end" commands here are only constructed and never
-            // executed, so the deletes below are not grouped into one transaction; each delete
-            // commits on its own.
-            new NpgsqlCommand("begin", FormMain.GlobalCon);
             // Image rows are removed before the table rows, because DeleteImageFace finds the
             // photo's large object through the image_face value in kmaster, which is gone once
             // kmaster is deleted.
             DeleteImageData(kojin_cd);
+            // DeleteImageFace commits its own transaction, so the table deletes are grouped into one
+            // after it: a failing delete leaves every table as it was.
+            new NpgsqlCommand("begin", FormMain.GlobalCon).ExecuteNonQuery();
 
             // 全表の英語表名を取得
             string sql = "select name_e from info_table";
@@ -614,8 +614,8 @@ namespace Fenroza.com.Zebra6.Utils
             DataSet ds = new DataSet();
             da.Fill(ds);
             foreach (DataRow dr in ds.Tables[0].Rows) {
-                // A failing delete on one table is swallowed so the loop goes on with the
-                // remaining tables; rows already deleted in earlier tables stay deleted.
+                // A failing delete on one table rolls back the deletes before it and is passed
+                // on to the caller.
                 try {
                     // 指定のテーブルのレコードを個人コードで削除する
                     sql = "delete from " + dr["name_e"].ToString() + " where kojin_cd = :kojin_cd";
@@ -624,10 +624,11 @@ namespace Fenroza.com.Zebra6.Utils
                     cmd.Parameters["kojin_cd"].Value = kojin_cd;
                     cmd.ExecuteNonQuery();
                 } catch {
-                    new NpgsqlCommand("rollback", FormMain.GlobalCon);
+                    new NpgsqlCommand("rollback", FormMain.GlobalCon).ExecuteNonQuery();
+                    throw;
                 }
             }
-            new NpgsqlCommand("end", FormMain.GlobalCon);
+            new NpgsqlCommand("end", FormMain.GlobalCon).ExecuteNonQuery();
         }
 
 		#endregion

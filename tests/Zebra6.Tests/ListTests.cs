@@ -224,6 +224,14 @@ namespace Zebra6.Tests
             {
                 File.Delete(path);
             }
+
+            // 行の無い一覧は書き出さずにそう言う (保存の画面が開いたら取り消す)
+            Scalar("delete from kensaku_kekka");
+            f = Show(new FormKojinList());
+            Check(f, "radioButtonSelect");
+            Answer(d => ((Button)(d.Controls.OfType<ComboBox>().Any() ? d.CancelButton : d.AcceptButton)).PerformClick());
+            Click(f, "buttonCSVOut");
+            Assert.Equal(new[] { "出力できるデータがありません" }, Messages);
         }
 
         [Theory]

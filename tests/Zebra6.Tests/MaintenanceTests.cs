@@ -204,6 +204,25 @@ namespace Zebra6.Tests
             Assert.Equal(3L, Count("select count(*) from kmaster"));
             Assert.Equal("/ 3", Find<Label>(f, "labelTotal").Text);
             Assert.Equal("KMaster : Delete at 1001", Scalar("select string_agg(koui, ',') from user_log where koui like 'KMaster : Delete%'"));
+
+            // ひとつの表で削除が断られると、どの表の行も残る
+            Scalar("create function zebra6_refuse() returns trigger language plpgsql as $$ begin raise exception 'refused'; end $$");
+            Scalar("create trigger refuse before delete on kkazoku for each row execute procedure zebra6_refuse()");
+            Scalar("insert into kkazoku (kojin_cd, eda) values ('1002', 1)");
+            try
+            {
+                Answer(Ok);
+                Assert.ThrowsAny<Exception>(() => Click(f, "buttonDelete"));
+                Assert.Equal("1002", Code(f));
+                foreach (string table in new[] { "kmaster", "kaddr", "khaizoku", "kshikaku", "kkazoku", "kmoney" })
+                {
+                    Assert.Equal(1L, Count("select count(*) from " + table + " where kojin_cd = '1002'"));
+                }
+            }
+            finally
+            {
+                Scalar("drop function zebra6_refuse() cascade");
+            }
         }
 
         [Fact]
@@ -270,6 +289,17 @@ namespace Zebra6.Tests
             Click(f, "buttonAdd");
             Assert.Equal("山田,16,2,-1,f", Scalar("select concat_ws(',', sei, ageyy, agemm, zokugara, doukyo) from kkazoku where kojin_cd = '1001' and eda = 2"));
             Assert.Equal(DBNull.Value, Scalar("select user_order from kkazoku where kojin_cd = '1001' and eda = 2"));
+
+            // 名称の無いコード項目 (続柄) は選ぶ欄が無く、値を入れずに保存する
+            Scalar("delete from meisyou_master where table_no = 6");
+            Answer(d =>
+            {
+                Assert.Empty(d.Controls.Find("zcbzokugara", true));
+                Find<zTextBox>(d, "ztbmei").Text = "次郎";
+                Click(d, "button2");
+            });
+            Click(f, "buttonAdd");
+            Assert.Equal("次郎,", Scalar("select concat(mei, ',', zokugara) from kkazoku where kojin_cd = '1001' and eda = 3"));
 
             SelectTab(f, "TPKmoney");
             Assert.Equal("300,000", List(f).Items[0].SubItems[3].Text);

@@ -255,12 +255,16 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
                     // The field list, value list and update list are built in the same order as
                     // the controls and all start with a comma. Button2_Click strips that comma
                     // with Substring(1), so GetKoumokumei must have added at least one field
-                    // before saving.
-                    sql_fld += "," + row["name_e"].ToString();
-                    sql_val += ",:" + row["name_e"].ToString();
-                    // For example, the fields a and b give ",a = :a,b = :b", which becomes "a =
-                    // :a,b = :b" after the leading comma is stripped.
-                    sql_update += "," + row["name_e"].ToString() + " = :" + row["name_e"].ToString();
+                    // before saving. A meisyou_master field without a combo box has no value to
+                    // save, so it is left out of the lists.
+                    if (row["sansyou_table"].ToString() != "meisyou_master" || alMeisyoumeijido.IndexOf(row["field_no"]) > -1)
+                    {
+                        sql_fld += "," + row["name_e"].ToString();
+                        sql_val += ",:" + row["name_e"].ToString();
+                        // For example, the fields a and b give ",a = :a,b = :b", which becomes "a =
+                        // :a,b = :b" after the leading comma is stripped.
+                        sql_update += "," + row["name_e"].ToString() + " = :" + row["name_e"].ToString();
+                    }
                     tate_cnt++;
 
                     // tate keeps the tallest column so the form height fits the first, full

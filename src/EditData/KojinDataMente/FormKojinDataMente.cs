@@ -223,14 +223,21 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
 
       try
       {
-        // Unlike the join-date handler, this parses Text rather than Value, and there is no
-        // 1900-01-01 shortcut, so a date that fails to parse still goes to the query and gives an
-        // age counted from zMinDate.
+        // Unlike the join-date handler, this parses Text rather than Value.
         ZTBBirthday.Value = Convert.ToDateTime(ZTBBirthday.Text);
       }
       catch
       {
         ZTBBirthday.Value = ClassUtils.zMinDate;
+      }
+
+      // 入社日と同じく、1900/01/01 (未入力) なら年齢に0が入るだけ
+
+      if (ZTBBirthday.Value == ClassUtils.zMinDate)
+      {
+        ZTBAgeYY.Value = 0;
+        ZTBAgeMM.Value = 0;
+        return;
       }
 
       string sql = @"select extract(year from age((select kijyunbi from kijyunbi where user_id = :user_id), :birthday)) as year, extract(month from age((select kijyunbi from kijyunbi where user_id = :user_id), :birthday)) as month";
@@ -1136,6 +1143,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
         FileStream fs = File.OpenRead(textBoxFace.Text);
         byte[] b = new byte[fs.Length];
         fs.Read(b, 0, (int)fs.Length);
+        fs.Close();
 
         lo.Write(b);
         lo.Close();

@@ -339,6 +339,12 @@ namespace Fenroza.com.Zebra6.EditData.KojinList
 
         private void buttonCSVOut_Click(object sender, EventArgs e)
         {
+            if(dataGridView1.Rows.Count == 0)
+            {
+                MessageBox.Show("出力できるデータがありません");
+                return;
+            }
+
             if(saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 SaveDataGridViewToCSV(saveFileDialog1.FileName);
