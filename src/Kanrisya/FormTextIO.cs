@@ -263,12 +263,12 @@ namespace Fenroza.com.Zebra6.Kanrisya
                                     case "numeric":
                                         try
                                         {
-                                            // Same rule as integers: the text is validated as a
-                                            // decimal, inserted as written, and replaced by 0 on
-                                            // failure.
-                                            Convert.ToDecimal(items[i].ToString());
+                                            // The text is validated as a decimal and replaced by 0
+                                            // on failure. The parsed value is inserted, so a
+                                            // thousands separator such as "1,234" adds no value.
+                                            decimal decimalValue = Convert.ToDecimal(items[i].ToString());
 
-                                            values = values + "," + items[i].ToString();
+                                            values = values + "," + decimalValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                                         }
                                         catch
@@ -355,7 +355,16 @@ namespace Fenroza.com.Zebra6.Kanrisya
         {
             if (okRead())
             {
-                DoRead(zComboBoxTable1.No, textBoxReadFile.Text.Trim());
+                try
+                {
+                    DoRead(zComboBoxTable1.No, textBoxReadFile.Text.Trim());
+                }
+                catch
+                {
+                    // 途中で止まったときは、始めたトランザクションを接続に残さない
+                    new NpgsqlCommand("rollback", FormMain.GlobalCon).ExecuteNonQuery();
+                    throw;
+                }
 
                 MessageBox.Show("読み込みました");
             }
