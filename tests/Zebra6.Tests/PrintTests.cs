@@ -107,11 +107,18 @@ namespace Zebra6.Tests
         }
 
         [Theory]
-        [InlineData("rbAll", "", "", "1002,1003,1004,1001")]
-        [InlineData("rbSelect", "", "", "1002,1003")]
-        [InlineData("rbShitei", " 1001\t", "1003\r\n", "1002,1003,1001")]
-        public void StartGathersThePersonsInTheLayoutsOrder(string target, string from, string to, string persons)
+        [InlineData("rbAll", "", "", "1002,1003,1004,1001", false)]
+        [InlineData("rbSelect", "", "", "1002,1003", false)]
+        [InlineData("rbShitei", " 1001\t", "1003\r\n", "1002,1003,1001", false)]
+        [InlineData("rbAll", "", "", "1003,1004,1001,1002", true)]
+        [InlineData("rbSelect", "", "", "1003,1002", true)]
+        public void StartGathersThePersonsInTheLayoutsOrder(string target, string from, string to, string persons, bool shikakuDesc)
         {
+            if (shikakuDesc)
+            {
+                // 資格 (別の表、その人の最初の行) の降順が先、姓カナが次。資格の無い人 (null) が降順の先頭
+                Scalar("update print_meisai set orderby = case data_row_no when 5 then 2 else -1 end where print_design_no = 1 and data_row_no in (5, 6)");
+            }
             FormFreePrint f = Choose("社員名簿");
             Find<RadioButton>(f, target).Checked = true;
             Find<TextBox>(f, "tbFrom").Text = from;

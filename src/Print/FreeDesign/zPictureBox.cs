@@ -115,6 +115,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
                                 row.Field_no = frm.FieldNo;
                                 row.Rireki = frm.Rireki;
                                 row.Resizable = frm.Resizable;
+                                FDataArrayChanged = true;
                             }
                         }
                         // Only one item is edited per call, even when several are selected.
@@ -136,7 +137,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
                                 row.DataRect = new RectangleF(row.DataRect.X, row.DataRect.Y,
                                     gg.MeasureString(row.DataString,this.CurrFont).Width,
                                     gg.MeasureString(row.DataString,this.CurrFont).Height);
-
+                                FDataArrayChanged = true;
                             }
                         }
                         this.Parent.Refresh();
@@ -210,6 +211,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
                 if (datarow.Selected)
                 {
                     datarow.DataColor = color;
+                    FDataArrayChanged = true;
                     break;
                 }
             }
@@ -254,6 +256,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
                 if (datarow.Selected)
                 {
                     datarow.DataFont=font;
+                    FDataArrayChanged = true;
                 }
             }
 
@@ -310,14 +313,20 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
                 }
                 else if (row.DataType == zDataRow.zPrintDataType.Line)
                 {
-                    // A line gets a thin quadrilateral around it by moving each endpoint 3 units
-                    // along both axes. This gives a zero-length segment some area to click.
+                    // A line gets a thin rectangle around it: each end is moved 3 units out along
+                    // the line, and the sides lie 3 units to either side of it. This gives a line
+                    // at any angle, and a zero-length segment, some area to click.
                     float anchorSize = 3;
+                    float dx = row.DataPoint2.X - row.DataPoint1.X;
+                    float dy = row.DataPoint2.Y - row.DataPoint1.Y;
+                    float length = (float)Math.Sqrt(dx * dx + dy * dy);
+                    float ux = (length == 0) ? anchorSize : dx / length * anchorSize;
+                    float uy = (length == 0) ? 0 : dy / length * anchorSize;
                     PointF[] rect1 = new PointF[]{
-                        new PointF(row.DataPoint1.X +anchorSize,row.DataPoint1.Y +anchorSize ),
-                        new PointF(row.DataPoint2.X +anchorSize,row.DataPoint2.Y +anchorSize ),
-                        new PointF(row.DataPoint2.X -anchorSize,row.DataPoint2.Y -anchorSize ),
-                        new PointF(row.DataPoint1.X -anchorSize,row.DataPoint1.Y -anchorSize )
+                        new PointF(row.DataPoint1.X -ux -uy,row.DataPoint1.Y -uy +ux ),
+                        new PointF(row.DataPoint2.X +ux -uy,row.DataPoint2.Y +uy +ux ),
+                        new PointF(row.DataPoint2.X +ux +uy,row.DataPoint2.Y +uy -ux ),
+                        new PointF(row.DataPoint1.X -ux +uy,row.DataPoint1.Y -uy -ux )
                     };
 
                     if (ClassUtils.IsInclude(rect1, new PointF(x, y)) == false) continue;
@@ -515,9 +524,10 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
         private void zPictureBox_FMouseDown(object sender, MouseEventArgs e)
         {
             // ptOriginal is where a rubber band or new line starts. The resize branch below may
-            // overwrite it with the fixed corner or end.
-            ptLast.X = e.X;
-            ptLast.Y = e.Y;
+            // overwrite it with the fixed corner or end. Nothing is drawn yet, so ptLast starts at
+            // -1 and the first MouseMove has no frame to erase.
+            ptLast.X = -1;
+            ptLast.Y = -1;
 
             ptOriginal.X = e.X;
             ptOriginal.Y = e.Y;
@@ -757,6 +767,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
                                 // The box is the image's pixel size at the click point.
                                 datarow.DataRect = new RectangleF(e.X, e.Y,
                                     (float)img.Width, (float)img.Height);
+                                img.Dispose();
 
                                 // Format keeps the extension with its leading dot, for example
                                 // ".png".
@@ -901,6 +912,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
                 zDataRow row = (zDataRow)FDataArray[MovingIndex];
                 (FDataArray[MovingIndex] as zDataRow).DataRect = new RectangleF(e.X + Dist.X, e.Y + Dist.Y,
                     row.DataRect.Width, row.DataRect.Height);
+                FDataArrayChanged = true;
                 this.Parent.Refresh();
 
 
@@ -923,6 +935,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
                     (FDataArray[MovingIndex] as zDataRow).DataPoint1 = ptOriginal;
                     (FDataArray[MovingIndex] as zDataRow).DataPoint2 = new PointF(e.X, e.Y);
                 }
+                FDataArrayChanged = true;
                 this.Parent.Refresh();
 
             }
@@ -1220,6 +1233,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
             {
                 if (datarow.Selected)
                 {
+                    FDataArrayChanged = true;
                     if (datarow.DataType == zDataRow.zPrintDataType.Line)
                     {
                         diff = Math.Min(datarow.DataPoint1.X, datarow.DataPoint2.X) - left;
@@ -1264,6 +1278,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
             {
                 if (datarow.Selected)
                 {
+                    FDataArrayChanged = true;
                     if (datarow.DataType == zDataRow.zPrintDataType.Line)
                     {
                         diff = right - Math.Max(datarow.DataPoint1.X, datarow.DataPoint2.X);
@@ -1308,6 +1323,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
             {
                 if (datarow.Selected)
                 {
+                    FDataArrayChanged = true;
                     if (datarow.DataType == zDataRow.zPrintDataType.Line)
                     {
                         diff = Math.Min(datarow.DataPoint1.Y, datarow.DataPoint2.Y) - top;
@@ -1351,6 +1367,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
             {
                 if (datarow.Selected)
                 {
+                    FDataArrayChanged = true;
                     if (datarow.DataType == zDataRow.zPrintDataType.Line)
                     {
                         diff = bottom - Math.Max(datarow.DataPoint1.Y, datarow.DataPoint2.Y);
@@ -1386,6 +1403,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
             {
                 if (datarow.Selected)
                 {
+                    FDataArrayChanged = true;
                     if (datarow.DataType == zDataRow.zPrintDataType.Data ||
                         datarow.DataType == zDataRow.zPrintDataType.Label ||
                         datarow.DataType == zDataRow.zPrintDataType.Image ||

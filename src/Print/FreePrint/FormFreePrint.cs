@@ -274,7 +274,7 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
 
             // 用紙の枠
             graphics.DrawRectangle(
-                new Pen(Color.Black),
+                Pens.Black,
                 new Rectangle(
                     OriginPaperX,
                     OriginPaperY,
@@ -339,6 +339,7 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                     count++;
                 }
             }
+            pen.Dispose();
         }
 
         /// <summary>
@@ -411,7 +412,10 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                     RectangleF layout = row.DataRect;
                     layout.X += origin.X;
                     layout.Y += origin.Y;
-                    graphics.DrawString(row.DataString, row.DataFont, new SolidBrush(row.DataColor), layout);
+                    using (SolidBrush brush = new SolidBrush(row.DataColor))
+                    {
+                        graphics.DrawString(row.DataString, row.DataFont, brush, layout);
+                    }
                     if (row.DataType == zDataRow.zPrintDataType.Image ||
                         row.DataType == zDataRow.zPrintDataType.ExtImageFile)
                     {
@@ -423,6 +427,7 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                         Pen pen = new Pen(Color.Black);
                         pen.DashStyle = DashStyle.DashDot;
                         graphics.DrawRectangle(pen, rect);
+                        pen.Dispose();
                     }
                 }
                 else if (row.DataType == zDataRow.zPrintDataType.Line)
@@ -441,11 +446,9 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                     pen.DashStyle = (DashStyle)Enum.Parse(typeof(DashStyle), row.LineType.ToString());
 
                     graphics.DrawLine(pen, pFrom, pTo);
+                    pen.Dispose();
                 }
             }
-
-            // 再描画する
-            Refresh();
         }
 
         private string ToStringOrderBy()
@@ -457,10 +460,19 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                                      + "." +
                                      ClassKojinData.GetFieldNameE((FOrderField[i] as myOrder).Table_no, (FOrderField[i] as myOrder).Field_no);
 
-                // Each table.field is added once, even if several cells sort on it.
-                if (result.IndexOf(table_field) == -1)
+                // 個人以外の表は結合していないので、その人の最初の行 (枝番の順) の値で並べる
+                if ((FOrderField[i] as myOrder).Table_no != 1)
                 {
-                    result = result + "," + table_field;
+                    string table_name = ClassKojinData.GetTableNameE((FOrderField[i] as myOrder).Table_no);
+                    table_field = "(select " + table_field + " from " + table_name + " where " + table_name + ".kojin_cd = kmaster.kojin_cd order by eda limit 1)";
+                }
+
+                // Each table.field is added once, with its direction, even if several cells sort
+                // on it. The whole key is matched, so one name that begins another is not taken
+                // for it.
+                if ((result + ",").IndexOf("," + table_field + " asc,") == -1 && (result + ",").IndexOf("," + table_field + " desc,") == -1)
+                {
+                    result = result + "," + table_field + ((FOrderField[i] as myOrder).Asc ? " asc" : " desc");
                 }
             }
 
@@ -571,7 +583,10 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                     // Drawn once at once while the wait cursor shows. Refreshing the picture box
                     // then repaints through pictureBox1_Paint, which draws both the layout and the
                     // data (under Mono the form's Refresh does not repaint it).
-                    DrawLayout(pictureBox1.CreateGraphics());
+                    using (Graphics graphics = pictureBox1.CreateGraphics())
+                    {
+                        DrawLayout(graphics);
+                    }
                     CheckReadable();
                     pictureBox1.Refresh();
                 }
