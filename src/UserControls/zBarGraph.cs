@@ -161,7 +161,8 @@ namespace Fenroza.com.Zebra6.UserControls
         /// </summary>
         private void DrawAxis(Graphics gg)
         {
-            System.Drawing.Pen br = new Pen(Color.Black);
+            // 共有のペンを使い、描くたびにペンを作らない
+            System.Drawing.Pen br = Pens.Black;
 
             if ((FXaxis == "R") && (FYaxis == "B") || (FXaxis == "B") && (FYaxis == "R"))
             {
@@ -281,6 +282,7 @@ namespace Fenroza.com.Zebra6.UserControls
                 pen.Width = FBarWidth;
 
                 gg.DrawLine(pen, xx0, yy0, xx1, yy1);
+                pen.Dispose();
 
                 // The axes are redrawn after every bar, so they stay on top of the bars. An empty
                 // list draws no axes.
@@ -336,6 +338,8 @@ namespace Fenroza.com.Zebra6.UserControls
             }
 
             gg.DrawString(atai, fnt, man, ax, ay);
+            man.Dispose();
+            fnt.Dispose();
 
         }
 
