@@ -456,14 +456,14 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
             string result = "";
             for (int i = 0; i < FOrderField.Count; i++)
             {
-                string table_field = ClassKojinData.GetTableNameE((FOrderField[i] as myOrder).Table_no)
+                string table_name = ClassKojinData.GetTableNameE((FOrderField[i] as myOrder).Table_no);
+                string table_field = table_name
                                      + "." +
                                      ClassKojinData.GetFieldNameE((FOrderField[i] as myOrder).Table_no, (FOrderField[i] as myOrder).Field_no);
 
                 // 個人以外の表は結合していないので、その人の最初の行 (枝番の順) の値で並べる
                 if ((FOrderField[i] as myOrder).Table_no != 1)
                 {
-                    string table_name = ClassKojinData.GetTableNameE((FOrderField[i] as myOrder).Table_no);
                     table_field = "(select " + table_field + " from " + table_name + " where " + table_name + ".kojin_cd = kmaster.kojin_cd order by eda limit 1)";
                 }
 
