@@ -162,34 +162,34 @@ namespace Fenroza.com.Zebra6.UserControls
         private void DrawAxis(Graphics gg)
         {
             // 共有のペンを使い、描くたびにペンを作らない
-            System.Drawing.Pen br = Pens.Black;
+            System.Drawing.Pen pen = Pens.Black;
 
             if ((FXaxis == "R") && (FYaxis == "B") || (FXaxis == "B") && (FYaxis == "R"))
             {
-                gg.DrawLine(br, origin, new PointF(this.Width, origin.Y));
-                gg.DrawLine(br, origin, new PointF(origin.X, this.Height));
+                gg.DrawLine(pen, origin, new PointF(this.Width, origin.Y));
+                gg.DrawLine(pen, origin, new PointF(origin.X, this.Height));
                 return;
             }
 
             if ((FXaxis == "R") && (FYaxis == "T") || (FXaxis == "T") && (FYaxis == "R"))
             {
-                gg.DrawLine(br, origin, new PointF(this.Width, origin.Y));
-                gg.DrawLine(br, origin, new PointF(origin.X, 0));
+                gg.DrawLine(pen, origin, new PointF(this.Width, origin.Y));
+                gg.DrawLine(pen, origin, new PointF(origin.X, 0));
                 return;
             }
 
             if ((FXaxis == "L") && (FYaxis == "T") || (FXaxis == "T") && (FYaxis == "L"))
             {
-                gg.DrawLine(br, origin, new PointF(0, origin.Y));
-                gg.DrawLine(br, origin, new PointF(origin.X, 0));
+                gg.DrawLine(pen, origin, new PointF(0, origin.Y));
+                gg.DrawLine(pen, origin, new PointF(origin.X, 0));
                 return;
             }
 
 
             if ((FXaxis == "L") && (FYaxis == "B") || (FXaxis == "B") && (FYaxis == "L"))
             {
-                gg.DrawLine(br, origin, new PointF(0, origin.Y));
-                gg.DrawLine(br, origin, new PointF(origin.X, this.Height));
+                gg.DrawLine(pen, origin, new PointF(0, origin.Y));
+                gg.DrawLine(pen, origin, new PointF(origin.X, this.Height));
             }
 
         }
@@ -307,7 +307,7 @@ namespace Fenroza.com.Zebra6.UserControls
             Font fnt = new Font("ＭＳ ゴシック", 9);
             SizeF si = gg.MeasureString(atai, fnt);
 
-            SolidBrush man = new SolidBrush(Color.Black);
+            SolidBrush brush = new SolidBrush(Color.Black);
 
             float ax = x1;
             float ay = y1;
@@ -337,8 +337,8 @@ namespace Fenroza.com.Zebra6.UserControls
                 ay = y1 - si.Height;
             }
 
-            gg.DrawString(atai, fnt, man, ax, ay);
-            man.Dispose();
+            gg.DrawString(atai, fnt, brush, ax, ay);
+            brush.Dispose();
             fnt.Dispose();
 
         }

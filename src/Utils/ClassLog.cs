@@ -70,12 +70,12 @@ namespace Fenroza.com.Zebra6.Utils
             // Zero turns automatic deletion off.
             if (logDeleteAuto != 0)
             {
-                DateTime torushu1nit = DateTime.Today;
+                DateTime nichiji = DateTime.Today;
                 // The sign of the setting is ignored: 30 or -30 both give today minus 30 days,
                 // e.g. cutoff on the 1st at midnight when today is the 31st.
-                torushu1nit = torushu1nit.AddDays((-1 * System.Math.Abs(logDeleteAuto)));
+                nichiji = nichiji.AddDays((-1 * System.Math.Abs(logDeleteAuto)));
 
-                Delete(con, torushu1nit);
+                Delete(con, nichiji);
             }
         }
 

@@ -126,7 +126,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
             int yoko_cnt = 0;
             int tabIndex = 0;
             int zcbHaizokuCount = 0;
-            ArrayList alMeisyoumeijido = CheckMeisyouMaster();
+            ArrayList alMeisyouField = CheckMeisyouMaster();
             // Key fields are left out. kojin_cd and eda are added separately when saving.
             string sql = "select * from info_field where table_no = :table_no and is_keyfield = false order by field_no";
             NpgsqlDataAdapter da = new NpgsqlDataAdapter(sql, FormMain.GlobalCon);
@@ -151,7 +151,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
                     {
                         // Membership is checked against the field numbers from CheckMeisyouMaster.
                         // A meisyou_master field with no entries gets its label but no combo box.
-                        if (alMeisyoumeijido.IndexOf(row["field_no"]) >-1)
+                        if (alMeisyouField.IndexOf(row["field_no"]) >-1)
                         {
                             zComboBox zcb = new zComboBox();
                             zcb.Init(FTable_no, int.Parse(row["field_no"].ToString()));
@@ -224,8 +224,8 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
                         {
                             // Text box width is 8 pixels per character plus 8. For example,
                             // data_size 10 gives a width of 88.
-                            int Width = (ClassUtils.Int32Val(row["data_size"]) * 8) + 8;
-                            ztb.Size = new Size(Width, 23);
+                            int width = (ClassUtils.Int32Val(row["data_size"]) * 8) + 8;
+                            ztb.Size = new Size(width, 23);
                         }
                         else
                         {
@@ -257,7 +257,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
                     // with Substring(1), so GetKoumokumei must have added at least one field
                     // before saving. A meisyou_master field without a combo box has no value to
                     // save, so it is left out of the lists.
-                    if (row["sansyou_table"].ToString() != "meisyou_master" || alMeisyoumeijido.IndexOf(row["field_no"]) > -1)
+                    if (row["sansyou_table"].ToString() != "meisyou_master" || alMeisyouField.IndexOf(row["field_no"]) > -1)
                     {
                         sql_fld += "," + row["name_e"].ToString();
                         sql_val += ",:" + row["name_e"].ToString();
@@ -287,7 +287,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
             StartPosition = FormStartPosition.CenterScreen;
         }
 
-        private void GetData2()
+        private void GetKmasterSei()
         {
             if (FTable_no == 6)
             {
@@ -398,7 +398,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
             if (FMode == "add")
             {
                 // A new record under table 6 is given the sei and ksei from kmaster.
-                GetData2();
+                GetKmasterSei();
             }
             else if (FMode == "change")
             {

@@ -91,7 +91,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
     /// <summary>
     /// 閉じるボタン
     /// </summary>
-    private void button1_Click(object sender, EventArgs e)
+    private void buttonClose_Click(object sender, EventArgs e)
     {
       this.Close();
     }
@@ -361,19 +361,19 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
     /// <summary>
     /// ボタン類の Enabled を一括設定する
     /// </summary>
-    private void EnableButtons(bool ff)
+    private void EnableButtons(bool flg)
     {
-      buttonChange.Enabled = ff;
-      buttonDelete.Enabled = ff;
-      buttonPrev.Enabled = ff;
-      textBoxCurrPos.Enabled = ff;
-      buttonNext.Enabled = ff;
+      buttonChange.Enabled = flg;
+      buttonDelete.Enabled = flg;
+      buttonPrev.Enabled = flg;
+      textBoxCurrPos.Enabled = flg;
+      buttonNext.Enabled = flg;
       // The OK and Cancel buttons and the photo group are the inverse of the browse buttons, so
       // they are usable only while adding or changing.
-      buttonKMasterOK.Enabled = ! ff;
-      buttonKMasterCancel.Enabled = ! ff;
-      buttonClose.Enabled = ff;
-      groupBox1.Visible = ! ff;
+      buttonKMasterOK.Enabled = ! flg;
+      buttonKMasterCancel.Enabled = ! flg;
+      buttonClose.Enabled = flg;
+      groupBox1.Visible = ! flg;
     }
 
     /// <summary>
@@ -988,7 +988,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
     /// <summary>
     /// 顔写真のファイル名の .. ボタン
     /// </summary>
-    private void button1_Click_1(object sender, EventArgs e)
+    private void button1_Click(object sender, EventArgs e)
     {
       if (openFileDialog1.ShowDialog() == DialogResult.OK)
       {
@@ -1129,7 +1129,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
 
       // 画像が指定されていたら、oidをとって書き込む
 
-      int maxId = 0;
+      int oid = 0;
 
       // The large object is created, written and committed in one transaction. Writing an oid
       // large object needs an open transaction, and without one the write fails.
@@ -1137,8 +1137,8 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
         // oid データの書き込みには、トランザクションが必要
         NpgsqlTransaction trn = FormMain.GlobalCon.BeginTransaction();
         LargeObjectManager lom = new LargeObjectManager(FormMain.GlobalCon);
-        maxId = lom.Create(LargeObjectManager.READWRITE);
-        LargeObject lo = lom.Open(maxId, LargeObjectManager.READWRITE);
+        oid = lom.Create(LargeObjectManager.READWRITE);
+        LargeObject lo = lom.Open(oid, LargeObjectManager.READWRITE);
 
         FileStream fs = File.OpenRead(textBoxFace.Text);
         byte[] b = new byte[fs.Length];
@@ -1153,7 +1153,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
       {
         // 顔画像を削除するのでoidは0とする
 
-        maxId = 0;
+        oid = 0;
       }
 
       // 個人番号に対して、書き込んだoidを記録する
@@ -1163,8 +1163,8 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
       comm.Parameters.Add(new NpgsqlParameter("kojin_cd", DbType.String));
       comm.Parameters.Add(new NpgsqlParameter("image_face", DbType.Int32));
       comm.Parameters["kojin_cd"].Value = textBoxKojinCd.Text;
-      // maxId is 0 when the delete box is checked, and GetImageFace treats oid 0 as no image.
-      comm.Parameters["image_face"].Value = maxId;
+      // oid is 0 when the delete box is checked, and GetImageFace treats oid 0 as no image.
+      comm.Parameters["image_face"].Value = oid;
       comm.ExecuteNonQuery();
 
 

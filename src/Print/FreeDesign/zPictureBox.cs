@@ -165,7 +165,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
             contextMenu1 = new ContextMenu();
             contextMenu1.Popup += new EventHandler(contextMenu1_Popup);
 
-            this.MouseDown += new MouseEventHandler(this.zPictureBox_FMouseDown);
+            this.MouseDown += new MouseEventHandler(this.zPictureBox_MouseDown);
             this.MouseMove += new MouseEventHandler(this.zPictureBox_MouseMove);
             this.MouseUp += new MouseEventHandler(this.zPictureBox_MouseUp);
             this.Paint += new PaintEventHandler(this.zPictureBox_Paint);
@@ -521,7 +521,7 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
         /// Starts a mouse action according to FMouseMode. In Arrow mode it picks resize, move or
         /// select. In the placement modes it opens a dialog and adds a new item at the click point.
         /// </summary>
-        private void zPictureBox_FMouseDown(object sender, MouseEventArgs e)
+        private void zPictureBox_MouseDown(object sender, MouseEventArgs e)
         {
             // ptOriginal is where a rubber band or new line starts. The resize branch below may
             // overwrite it with the fixed corner or end. Nothing is drawn yet, so ptLast starts at
