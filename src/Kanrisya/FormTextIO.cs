@@ -196,7 +196,7 @@ namespace Fenroza.com.Zebra6.Kanrisya
 
                             for (int i = 0; i < headers.Length; i++)
                             {
-                                string fieldname = headers[i].ToString();
+                                string fieldname = headers[i];
                                 // Every header must be a known field of the table. An unknown name
                                 // throws here, and the line goes to the error dialog.
                                 string fieldtype = hashTypes[fieldname].ToString();
@@ -207,7 +207,7 @@ namespace Fenroza.com.Zebra6.Kanrisya
                                         // Convert.ToBoolean accepts only "True" or "False",
                                         // ignoring case. Any other text, including an empty field,
                                         // throws, and the whole line is reported.
-                                        values = values + "," + (Convert.ToBoolean(items[i].ToString()) ? "true" : "false");
+                                        values = values + "," + (Convert.ToBoolean(items[i]) ? "true" : "false");
 
                                         break;
                                     case "date":
@@ -216,7 +216,7 @@ namespace Fenroza.com.Zebra6.Kanrisya
                                         // than rejecting the line.
                                         try
                                         {
-                                            DateTime dateValue = Convert.ToDateTime(items[i].ToString());
+                                            DateTime dateValue = Convert.ToDateTime(items[i]);
                                             string dateParamName = "p" + i.ToString();
                                             values = values + ",:" + dateParamName + " ";
                                             NpgsqlParameter dateParameter = new NpgsqlParameter(dateParamName, DbType.Date);
@@ -239,7 +239,7 @@ namespace Fenroza.com.Zebra6.Kanrisya
                                                 // The file's eda value is ignored; the value used is
                                                 // GetMaxEda for this row's kojin_cd plus one. For
                                                 // example, a current maximum of 2 gives 3.
-                                                int max = Utils.ClassKojinData.GetMaxEda(table_no, items[indexKojin_cd].ToString()) + 1;
+                                                int max = Utils.ClassKojinData.GetMaxEda(table_no, items[indexKojin_cd]) + 1;
                                                 values = values + "," + max.ToString();
                                               
                                             }
@@ -248,9 +248,9 @@ namespace Fenroza.com.Zebra6.Kanrisya
                                                 // The parse only validates; the file's text is
                                                 // inserted unchanged. A value that fails to parse is
                                                 // stored as 0.
-                                                Convert.ToInt32(items[i].ToString());
+                                                Convert.ToInt32(items[i]);
 
-                                                values = values + "," + items[i].ToString();
+                                                values = values + "," + items[i];
                                              
                                             }
                                         }
@@ -266,7 +266,7 @@ namespace Fenroza.com.Zebra6.Kanrisya
                                             // The text is validated as a decimal and replaced by 0
                                             // on failure. The parsed value is inserted, so a
                                             // thousands separator such as "1,234" adds no value.
-                                            decimal decimalValue = Convert.ToDecimal(items[i].ToString());
+                                            decimal decimalValue = Convert.ToDecimal(items[i]);
 
                                             values = values + "," + decimalValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
@@ -283,7 +283,7 @@ namespace Fenroza.com.Zebra6.Kanrisya
                                         string paramName = "p" + i.ToString();
                                         values = values + ",:" + paramName + " ";
                                         NpgsqlParameter parameter = new NpgsqlParameter(paramName, DbType.String);
-                                        parameter.Value = items[i].ToString();
+                                        parameter.Value = items[i];
                                         parameters.Add(parameter);
                                         break;
                                 }

@@ -111,7 +111,7 @@ namespace Fenroza.com.Zebra6.UserControls
                 // largest value were 0.
                 pp.Y = Math.Max(pp.Y, val);
             }
-           pp.X=(float)FDataArray.Count;
+           pp.X=FDataArray.Count;
 
            if (FXaxis == "R" || FXaxis == "L")
            {
@@ -227,7 +227,7 @@ namespace Fenroza.com.Zebra6.UserControls
                     yy0 = yy0 + 0;
 
                     xx1 = xx1 + FStep.X * (i + 1);
-                    yy1 = yy1 + -(((float)FDataArray[i])) * FStep.Y;
+                    yy1 = yy1 + -(float)FDataArray[i] * FStep.Y;
                 }
                 else if (FXaxis == "L" && FYaxis == "T")
                 {
@@ -235,7 +235,7 @@ namespace Fenroza.com.Zebra6.UserControls
                     yy0 = yy0 + 0;
 
                     xx1 = xx1 + -FStep.X * (i + 1);
-                    yy1 = yy1 + -(((float)FDataArray[i])) * FStep.Y;
+                    yy1 = yy1 + -(float)FDataArray[i] * FStep.Y;
                 }
                 else if (FXaxis == "L" && FYaxis == "B")
                 {
@@ -266,7 +266,7 @@ namespace Fenroza.com.Zebra6.UserControls
                     xx0 = xx0 + 0;
                     yy0 = yy0 + -FStep.Y * (i + 1);
 
-                    xx1 = xx1 + -(((float)FDataArray[i])) * FStep.X;
+                    xx1 = xx1 + -(float)FDataArray[i] * FStep.X;
                     yy1 = yy1 + -FStep.Y * (i + 1);
                 }
                else if (FXaxis == "B" && FYaxis == "L")
@@ -274,7 +274,7 @@ namespace Fenroza.com.Zebra6.UserControls
                     xx0 = xx0 + 0;
                     yy0 = yy0 + FStep.Y * (i + 1);
 
-                    xx1 = xx1 + -(((float)FDataArray[i])) * FStep.X;
+                    xx1 = xx1 + -(float)FDataArray[i] * FStep.X;
                     yy1 = yy1 + FStep.Y * (i + 1);
                 }
             

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using Npgsql;
-using Microsoft.SqlServer.Server;
 using System.Data;
 using Fenroza.com.Zebra6;
 
@@ -73,7 +72,7 @@ namespace Fenroza.com.Zebra6.Utils
                 DateTime nichiji = DateTime.Today;
                 // The sign of the setting is ignored: 30 or -30 both give today minus 30 days,
                 // e.g. cutoff on the 1st at midnight when today is the 31st.
-                nichiji = nichiji.AddDays((-1 * System.Math.Abs(logDeleteAuto)));
+                nichiji = nichiji.AddDays(-1 * System.Math.Abs(logDeleteAuto));
 
                 Delete(con, nichiji);
             }

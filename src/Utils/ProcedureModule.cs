@@ -151,7 +151,6 @@ namespace Fenroza.com.Zebra6.Utils
                 // result is an empty string.
                 while (dr.Read()) {
                     fieldNameE = dr["name_e"].ToString();
-                    Convert.ToInt32(dr["field_no"]);
                 }
             } finally {
                 dr.Close();

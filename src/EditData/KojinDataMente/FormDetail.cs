@@ -230,7 +230,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
                         else
                         {
                             ztb.Size = new Size(200, 23);
-                        };
+                        }
                         ztb.Tag = row["name_e"].ToString();
                         ztb.TabIndex = tabIndex;
                         if (row["data_type"].ToString() == "integer")
@@ -537,7 +537,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
                     // This uses the (name, object) constructor, so the DbType name is given as a
                     // value. The next line overwrites it with the real field value.
                     cmd.Parameters.Add(new NpgsqlParameter(((zTextBox)Controls[i]).Tag.ToString(), 
-                        (object)((zTextBox)Controls[i]).DBType.ToString()));
+                        ((zTextBox)Controls[i]).DBType.ToString()));
                     cmd.Parameters[((zTextBox)Controls[i]).Tag.ToString()].Value = 
                         ((zTextBox)Controls[i]).Value;
                 }

@@ -1209,7 +1209,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
       // 操作ログに記録
 
       ClassLog.Write(FormMain.GlobalCon, Program.User_id, Dns.GetHostName(),
-        "KMaster : " + FCurrMode + " at " + kojin_cd.ToString());
+        "KMaster : " + FCurrMode + " at " + kojin_cd);
 
       // 個人リストを作りなおす
 

@@ -265,9 +265,6 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                 PaperH = pageSettings.PaperSize.Height;
             }
 
-            int SizePaperW = PaperW;
-            int SizePaperH = PaperH;
-
             // Offset of the paper from the preview's corner, in paper units before scaling.
             int OriginPaperX = 100;
             int OriginPaperY = 100;
@@ -278,8 +275,8 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                 new Rectangle(
                     OriginPaperX,
                     OriginPaperY,
-                    SizePaperW,
-                    SizePaperH));
+                    PaperW,
+                    PaperH));
 
             // 印刷領域の枠
             Pen pen = new Pen(Color.Black);
@@ -300,24 +297,20 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
             // DrawLayout must run before DrawData.
             OriginHeader = new PointF(OriginMarginX, OriginMarginY);
             // ヘッダ
-            int H1 = HeaderHeight;
-            graphics.DrawLine(pen, OriginMarginX, OriginMarginY + H1, OriginMarginX + SizeMarginW, OriginMarginY + H1);
+            graphics.DrawLine(pen, OriginMarginX, OriginMarginY + HeaderHeight, OriginMarginX + SizeMarginW, OriginMarginY + HeaderHeight);
 
             // フッタ
 
-            int H3 = FooterHeight;
-            graphics.DrawLine(pen, OriginMarginX, OriginMarginY + SizeMarginH - H3, OriginMarginX + SizeMarginW, OriginMarginY + SizeMarginH - H3);
-            OriginFooter = new PointF(OriginMarginX, OriginMarginY + SizeMarginH - H3);
+            graphics.DrawLine(pen, OriginMarginX, OriginMarginY + SizeMarginH - FooterHeight, OriginMarginX + SizeMarginW, OriginMarginY + SizeMarginH - FooterHeight);
+            OriginFooter = new PointF(OriginMarginX, OriginMarginY + SizeMarginH - FooterHeight);
 
             // データ領域
-            int W7 = DataWidth;
-            int H6 = DataHeight;
             // Number of data cells that fit across, e.g. 727 / 300 = 2. It is kept at least 1 so a
             // cell wider than the print area still shows.
-            int Divider = SizeMarginW / W7;
+            int Divider = SizeMarginW / DataWidth;
             if (Divider < 1) Divider = 1;
             // Number of cell rows that fit between header and footer. It is also kept at least 1.
-            int ROW = (SizeMarginH - H1 - H3) / H6;
+            int ROW = (SizeMarginH - HeaderHeight - FooterHeight) / DataHeight;
             if (ROW < 1) ROW = 1;
 
             int count = 0;
@@ -326,15 +319,15 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
             {
                 for (int j = 0; j < ROW; j++)
                 {
-                    int p1X = OriginMarginX + W7 * i;
-                    int p1Y = OriginMarginY + H1 + H6 * j;
+                    int p1X = OriginMarginX + DataWidth * i;
+                    int p1Y = OriginMarginY + HeaderHeight + DataHeight * j;
                     // Data positions are relative to the first cell only, so the preview shows
                     // data in that cell and leaves the rest as empty frames.
                     if (count == 0)
                     {
                         OriginData = new PointF(p1X, p1Y);
                     }
-                    graphics.DrawRectangle(pen, new Rectangle(p1X, p1Y, W7, H6));
+                    graphics.DrawRectangle(pen, new Rectangle(p1X, p1Y, DataWidth, DataHeight));
 
                     count++;
                 }
@@ -443,7 +436,7 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
                     Pen pen = new Pen(row.DataColor);
                     pen.Width = row.LineWidth;
                     // LineType must hold a DashStyle name such as "Solid", or Enum.Parse throws.
-                    pen.DashStyle = (DashStyle)Enum.Parse(typeof(DashStyle), row.LineType.ToString());
+                    pen.DashStyle = (DashStyle)Enum.Parse(typeof(DashStyle), row.LineType);
 
                     graphics.DrawLine(pen, pFrom, pTo);
                     pen.Dispose();
