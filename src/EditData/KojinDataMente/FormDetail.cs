@@ -205,8 +205,8 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
                         dtp.Name = "dtp" + row["name_e"].ToString();
                         dtp.Tag = row["name_e"].ToString();
                         dtp.TabIndex = tabIndex;
-                        // Date fields start at 1900/1/1 until GetData loads a stored value.
-                        dtp.Value = Convert.ToDateTime("1900/1/1");
+                        // Date fields start at zMinDate (1900/1/1) until GetData loads a stored value.
+                        dtp.Value = ClassUtils.zMinDate;
                         dtp.Validated += new System.EventHandler(this.Dtp_Validated);
                         Controls.Add(dtp);
                     }

@@ -316,7 +316,6 @@ namespace Fenroza.com.Zebra6.Print.FreeDesign
                     // A line gets a thin rectangle around it: each end is moved 3 units out along
                     // the line, and the sides lie 3 units to either side of it. This gives a line
                     // at any angle, and a zero-length segment, some area to click.
-                    float anchorSize = 3;
                     float dx = row.DataPoint2.X - row.DataPoint1.X;
                     float dy = row.DataPoint2.Y - row.DataPoint1.Y;
                     float length = (float)Math.Sqrt(dx * dx + dy * dy);
