@@ -75,7 +75,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
         public int Eda { set => FEda = value; }
 
         /// <summary>
-        /// 明朝マスタをコードに設定するので、設定フィールドをオブジェクトで戻　す。
+        /// 名称マスタをコードに設定するので、設定フィールドをオブジェクトで戻す。
         /// </summary>
         private ArrayList CheckMeisyouMaster()
         {
@@ -182,7 +182,7 @@ namespace Fenroza.com.Zebra6.EditData.KojinDataMente
                         }
                         else
                         {
-                            //こうすることしてず全部を取る
+                            //こうすることで全部を取る
                             zcb.Parent_haizoku_no = -1;
                         }
                         zcb.SelectedIndexChanged += new EventHandler(Zch_SelectedIndexChanged);

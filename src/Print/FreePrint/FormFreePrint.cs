@@ -239,8 +239,8 @@ namespace Fenroza.com.Zebra6.Print.FreePrint
 
         private void DrawLayout(Graphics graphics)
         {
-            // DataWidth is 0 until a layout has been loaded, and it is also the divisor at line
-            // 292, so nothing is drawn before that.
+            // DataWidth is 0 until a layout has been loaded, and it is also a divisor below, so
+            // nothing is drawn before that.
             if (DataWidth == 0) return;
 
             // 白色で塗りつぶす
