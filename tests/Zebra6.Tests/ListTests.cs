@@ -199,7 +199,11 @@ namespace Zebra6.Tests
         {
             FormKojinList f = Show(new FormKojinList());
             DataGridView g = Grid(f);
-            string path = Path.Combine(Path.GetTempPath(), "list-" + Guid.NewGuid() + ".csv");
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "list-" + Guid.NewGuid())).FullName;
+            string path = Path.Combine(dir, "list.csv");
+            // Mono の保存の画面は前に開いたフォルダ (~/.mono/mwf_config) で開く。そこが無いと「保存」で注意の画面が開き、
+            // 画像があると「保存」が縮小画像を作るスレッドを待ったまま止まるので、空のフォルダで開かせる
+            ((SaveFileDialog)typeof(FormKojinList).GetField("saveFileDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).InitialDirectory = dir;
             // Mono の SaveFileDialog はモーダルな画面: ファイル名の欄に書いて「保存」(AcceptButton) を押す
             Answer(d =>
             {
@@ -222,7 +226,7 @@ namespace Zebra6.Tests
             }
             finally
             {
-                File.Delete(path);
+                Directory.Delete(dir, true);
             }
 
             // 行の無い一覧は書き出さずにそう言う (保存の画面が開いたら取り消す)
