@@ -203,7 +203,7 @@ namespace Zebra6.Tests
             string path = Path.Combine(dir, "list.csv");
             // Mono の保存の画面は前に開いたフォルダ (~/.mono/mwf_config) で開く。そこが無いと「保存」で注意の画面が開き、
             // 画像があると「保存」が縮小画像を作るスレッドを待ったまま止まるので、空のフォルダで開かせる
-            ((SaveFileDialog)typeof(FormKojinList).GetField("saveFileDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).InitialDirectory = dir;
+            Get<SaveFileDialog>(f, "saveFileDialog1").InitialDirectory = dir;
             // Mono の SaveFileDialog はモーダルな画面: ファイル名の欄に書いて「保存」(AcceptButton) を押す
             Answer(d =>
             {

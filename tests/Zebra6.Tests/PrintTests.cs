@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Fenroza.com.Zebra6;
@@ -18,11 +17,6 @@ namespace Zebra6.Tests
     /// </summary>
     public class PrintTests : TestBase
     {
-        private static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         private FormFreePrint Choose(string layout)
         {
             FormFreePrint f = Show(new FormFreePrint());

@@ -193,6 +193,12 @@ namespace Zebra6.Tests
             return form;
         }
 
+        /// <summary>画面などの private なフィールドの値</summary>
+        protected static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
         protected static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
