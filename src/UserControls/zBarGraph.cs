@@ -307,8 +307,6 @@ namespace Fenroza.com.Zebra6.UserControls
             Font fnt = new Font("ＭＳ ゴシック", 9);
             SizeF si = gg.MeasureString(atai, fnt);
 
-            SolidBrush brush = new SolidBrush(Color.Black);
-
             float ax = x1;
             float ay = y1;
 
@@ -337,8 +335,7 @@ namespace Fenroza.com.Zebra6.UserControls
                 ay = y1 - si.Height;
             }
 
-            gg.DrawString(atai, fnt, brush, ax, ay);
-            brush.Dispose();
+            gg.DrawString(atai, fnt, Brushes.Black, ax, ay);
             fnt.Dispose();
 
         }
